@@ -432,7 +432,7 @@ namespace GameSet
                 }
                 if (bXTrike == 0)
                 {
-                    NonXtrike = true;
+                    NonDalvivo = true;
                 }
 
                 if (bXLight == 0)
@@ -518,7 +518,6 @@ namespace GameSet
             // The second-level list stays hidden until a function that needs it is chosen.
             CB_POPUP_HOTKEY_LISTSUB.Visibility = Visibility.Hidden;
 
-            InitPorts();
 
             // This is the only timer started here. It ticks once per second for the lighting
             // preview button delay.

@@ -387,6 +387,8 @@ namespace GameSet {
                 nowLP.bArray_xtrikelight_static = new byte[3];
             if (nowLP.bArray_xtrikelight_breath == null)
                 nowLP.bArray_xtrikelight_breath = new byte[3];
+            if (nowLP.bArray_xtrikelight_heartbeat == null)
+                nowLP.bArray_xtrikelight_heartbeat = new byte[3];
             // The cycling and meteor buffers hold 12 bytes, not 3.
             if (nowLP.bArray_xtrikelight_cycling == null)
                 nowLP.bArray_xtrikelight_cycling = new byte[12];

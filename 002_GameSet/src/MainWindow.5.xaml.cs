@@ -54,7 +54,7 @@ namespace GameSet
                         // here.
                         RegstryOP.SetNewRegBin(MyUsualStr.MyGameSetLightTerm, m_iLightActive, MyUsualStr.keyValNameArrowLight, nowLP.bArray_arrowlight);
                     }                        
-                    else if (TI_TAB_LIGHT_XTRIKE_LIGHT.IsSelected)
+                    else if (TI_TAB_LIGHT_DALVIVO_LIGHT.IsSelected)
                     {
                         // The slot's own color is always stored first, whatever the style. That
                         // way it is kept even when the current style does not use it.
@@ -216,7 +216,7 @@ namespace GameSet
                     myBrush4 = (SolidColorBrush)BORDER_COLOR_CHOOSE4.Background;
                     // Slots 2 to 4 act only when the hinge or keyboard tab is selected. On the
                     // arrow light tab the slot border is recolored, but nothing is stored or sent.
-                    if (TI_TAB_LIGHT_XTRIKE_LIGHT.IsSelected)
+                    if (TI_TAB_LIGHT_DALVIVO_LIGHT.IsSelected)
                     {
                         SolidColorBrush brush02 = (SolidColorBrush)BORDER_COLOR_CHOOSE2.Background;
                         // Slot 2's color is saved to its own record whatever the style, even when
@@ -305,7 +305,7 @@ namespace GameSet
                     myBrush2 = (SolidColorBrush)BORDER_COLOR_CHOOSE2.Background;
                     myBrush3 = (SolidColorBrush)BORDER_COLOR_CHOOSE3.Background;
                     myBrush4 = (SolidColorBrush)BORDER_COLOR_CHOOSE4.Background;
-                    if (TI_TAB_LIGHT_XTRIKE_LIGHT.IsSelected)
+                    if (TI_TAB_LIGHT_DALVIVO_LIGHT.IsSelected)
                     {
                         SolidColorBrush brush03 = (SolidColorBrush)BORDER_COLOR_CHOOSE3.Background;
                         nowLP.SetXtrikelight03(brush03.Color.R, brush03.Color.G, brush03.Color.B);
@@ -384,7 +384,7 @@ namespace GameSet
                     myBrush2 = (SolidColorBrush)BORDER_COLOR_CHOOSE2.Background;
                     myBrush3 = (SolidColorBrush)BORDER_COLOR_CHOOSE3.Background;
                     myBrush4 = (SolidColorBrush)BORDER_COLOR_CHOOSE4.Background;
-                    if (TI_TAB_LIGHT_XTRIKE_LIGHT.IsSelected)
+                    if (TI_TAB_LIGHT_DALVIVO_LIGHT.IsSelected)
                     {
                         SolidColorBrush brush04 = (SolidColorBrush)BORDER_COLOR_CHOOSE4.Background;
                         nowLP.SetXtrikelight04(brush04.Color.R, brush04.Color.G, brush04.Color.B);

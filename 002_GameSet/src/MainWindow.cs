@@ -180,7 +180,7 @@ namespace GameSet
                 while (true)
                 {
                     ldata = (ListData)LB_MACRO.Items.GetItemAt(i);
-                    if (ldata.bHeader == 84)
+                    if (ldata.bHeader == 84 || ldata.KeyName != ldataSelected.KeyName)
                         i--;
                     else
                         break;
@@ -191,13 +191,13 @@ namespace GameSet
             else
             {
                 ListData ldata;
-                // A key-down row is selected. The search walks forwards, skipping delay rows,
-                // until it finds a row with the same KeyName.
+                // A key-down row is selected. The search walks forwards, skipping delay rows and
+                // rows of other keys, until it finds a row with the same KeyName.
                 int i = index + 1;
                 while (true)
                 {
                     ldata = (ListData)LB_MACRO.Items.GetItemAt(i);
-                    if (ldata.bHeader == 84)
+                    if (ldata.bHeader == 84 || ldata.KeyName != ldataSelected.KeyName)
                         i++;
                     else
                         if (ldata.KeyName == ldataSelected.KeyName)
@@ -273,8 +273,8 @@ namespace GameSet
         {
             if (bInsert)
             {
-                KEY tmpKey = new KEY();
-                string strkey = tmpKey.ToString();
+                char c = char.ToUpperInvariant(POPUP_INSERTKEY_TBX.Text.LastOrDefault());
+                KEY_tmpKey = new KEY { vkey = (short)((c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z') ? c : 0) };
             }
         }
 
