@@ -246,6 +246,9 @@ namespace GameSet
 
         private void MYWIN_Closing(object sender, CancelEventArgs e)
         {
+            // X hides the window to the tray; the tray's close item ends the program.
+            e.Cancel = true;
+            Hide();
         }
 
         private void BTN_MACRO_POPUP_INSERTKEYSTROKE_CANCEL_Click(object sender, RoutedEventArgs e)
