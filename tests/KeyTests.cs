@@ -16,6 +16,15 @@ namespace Tests
         }
 
         [Fact]
+        public void KeysOrderByVkeyAlone()
+        {
+            KEY a = new KEY { vkey = 0x41 }, b = new KEY { vkey = 0x42, rightkey = true };
+            Assert.Equal(-1, a.Compare(a, b));
+            Assert.Equal(1, a.Compare(b, a));
+            Assert.Equal(0, a.Compare(a, new KEY { vkey = 0x41, makecode = 0x1E }));
+        }
+
+        [Fact]
         public void CodeWithoutNameGivesEmptyText()
         {
             Assert.Equal("", new KEY { vkey = 0x3A }.ToString());

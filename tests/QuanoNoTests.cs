@@ -36,7 +36,7 @@ namespace Tests
         public void UnknownOptionMissingArgumentAndMissingDriverFail()
         {
             string programFiles = DriverCopy();
-            Assert.Equal(7, Run(programFiles, "Toggle"));
+            Assert.Equal(255, Run(programFiles, "Toggle"));
             Assert.Equal(255, Run(programFiles, ""));
             Assert.Equal(255, Run(Programs.TempDir(), "GetStatus"));
         }

@@ -29,6 +29,14 @@ namespace Tests
             Assert.Contains(">Deny<", File.ReadAllText(Path.Combine(home, Camera)));
             Assert.Equal(1, Programs.Run(Exe, "1", "HOME", home));
             Assert.Contains(">Allow<", File.ReadAllText(Path.Combine(home, Camera)));
+
+            // A key without the value, or no key at all, counts as allowed and is switched to Deny.
+            File.Delete(Path.Combine(home, Camera));
+            Assert.Equal(0, Programs.Run(Exe, "1", "HOME", home));
+            Assert.Contains(">Deny<", File.ReadAllText(Path.Combine(home, Camera)));
+            Directory.Delete(Path.GetDirectoryName(Path.Combine(home, Camera)), true);
+            Assert.Equal(0, Programs.Run(Exe, "1", "HOME", home));
+            Assert.Contains(">Deny<", File.ReadAllText(Path.Combine(home, Camera)));
         }
 
         [Fact]
@@ -38,6 +46,12 @@ namespace Tests
             Assert.Equal(1, Programs.Run(Exe, "2", "HOME", home));
             string file = Path.Combine(home, Touchpad);
             File.WriteAllText(file, File.ReadAllText(file).Replace(">1<", ">0<"));
+            Assert.Equal(0, Programs.Run(Exe, "2", "HOME", home));
+
+            // No Enabled value, or no precision touchpad at all, counts as disabled.
+            File.Delete(file);
+            Assert.Equal(0, Programs.Run(Exe, "2", "HOME", home));
+            Directory.Delete(Path.GetDirectoryName(file), true);
             Assert.Equal(0, Programs.Run(Exe, "2", "HOME", home));
         }
     }

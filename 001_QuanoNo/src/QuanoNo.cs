@@ -160,6 +160,10 @@ namespace QuanoNo
                 case "GETSTATUS":
                     pOption = "StatusTouchPad";
                     break;
+                default:
+                    // Any other option is rejected with -1 and the driver is not called.
+                    Environment.Exit(-1);
+                    break;
             }
             BrivelorApiReturnCode rc = SetETDConfig(pOption);
 

@@ -15,7 +15,9 @@ namespace GameSet
             KEY _key2 = (KEY)y;
             if (_key1.vkey < _key2.vkey)
                 return -1;
-            else return 1;
+            else if (_key1.vkey > _key2.vkey)
+                return 1;
+            else return 0;
         }
         /// <summary>
         /// Read only for the CTRL and ALT codes 0x11 and 0x12.

@@ -97,6 +97,7 @@ namespace GameSet
             }
 
             notify.Icon = new Icon(iconStream);
+            iconStream.Dispose();
 
             notify.ContextMenu = new ContextMenu(new MenuItem[] { 
                 new MenuItem (text, (object s, EventArgs e) =>
@@ -149,6 +150,7 @@ namespace GameSet
             // Hide, detach and dispose the old icon before building a new one, so that two tray
             // icons are never shown at once.
             notify.Visible = false;
+            notify.Icon.Dispose();
             notify.Icon = null;
             notify.Dispose();
             notify = null;

@@ -242,9 +242,10 @@ namespace GameSet {
             //讀出HOTKEY
             int main = RegstryOP.ReadItemNumFromGameSetKey(MyUsualStr.MyGameSetM1Term, MyUsualStr.KeyValNameMXMain);
             int sub = RegstryOP.ReadItemNumFromGameSetKey(MyUsualStr.MyGameSetM1Term, MyUsualStr.KeyValNameMXSub);
-            // A value of -1 from the read means no assignment is stored for this key. With main
-            // equal to 2, sub is the index of a macro subkey. The macro's value name is looked up
-            // first, and then its bytes are read into the buffer for M1.
+            // A value of -1 from the read means no assignment is stored for this key, and its
+            // firmware hotkey is switched off. With main equal to 2, sub is the index of a macro
+            // subkey. The macro's value name is looked up first, and then its bytes are read into
+            // the buffer for M1.
             if (main != -1 && sub != -1) {
                 BIOS_SetMXHkeyOnOff(0, true);
                 System.Windows.Media.ImageBrush myImageBrush = new System.Windows.Media.ImageBrush();
@@ -256,7 +257,7 @@ namespace GameSet {
                     RegstryOP.ReadRegBin(MyUsualStr.MyGameSetMacroTerm, sub, tmp_str, ref m_bArrMacroForMX1);
                 }
             } else {
-                BIOS_SetMXHkeyOnOff(0, true);
+                BIOS_SetMXHkeyOnOff(0, false);
             }
             // The pressed button image is set here whether or not an assignment was found. M2 to
             // M4 below follow the same pattern.
@@ -278,7 +279,7 @@ namespace GameSet {
                     RegstryOP.ReadRegBin(MyUsualStr.MyGameSetMacroTerm, sub, tmp_str, ref m_bArrMacroForMX2);
                 }
             } else {
-                BIOS_SetMXHkeyOnOff(1, true);
+                BIOS_SetMXHkeyOnOff(1, false);
             }
             System.Windows.Media.ImageBrush hk2Brush = new System.Windows.Media.ImageBrush();
             hk2Brush.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/GameSet;component/Resources/" + png_string + "btn_m2_p.png", UriKind.Absolute));
@@ -298,7 +299,7 @@ namespace GameSet {
                     RegstryOP.ReadRegBin(MyUsualStr.MyGameSetMacroTerm, sub, tmp_str, ref m_bArrMacroForMX3);
                 }
             } else {
-                BIOS_SetMXHkeyOnOff(2, true);
+                BIOS_SetMXHkeyOnOff(2, false);
             }
             System.Windows.Media.ImageBrush hk3Brush = new System.Windows.Media.ImageBrush();
             hk3Brush.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/GameSet;component/Resources/" + png_string + "btn_m3_p.png", UriKind.Absolute));
@@ -318,7 +319,7 @@ namespace GameSet {
                     RegstryOP.ReadRegBin(MyUsualStr.MyGameSetMacroTerm, sub, tmp_str, ref m_bArrMacroForMX4);
                 }
             } else {
-                BIOS_SetMXHkeyOnOff(3, true);
+                BIOS_SetMXHkeyOnOff(3, false);
             }
             System.Windows.Media.ImageBrush hk4Brush = new System.Windows.Media.ImageBrush();
             hk4Brush.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/GameSet;component/Resources/" + png_string + "btn_m4_p.png", UriKind.Absolute));

@@ -343,9 +343,10 @@ namespace GameSet
                     LB_MACRO.SelectedIndex = index;
                 }
 
-                // At an even index the row right after the selection is also checked and updated
-                // the same way. The selection is then put back on the original row.
-                if (index % 2 == 0)
+                // At an even index the row right after the selection, if there is one, is also
+                // checked and updated the same way. The selection is then put back on the original
+                // row.
+                if (index % 2 == 0 && index + 1 < LB_MACRO.Items.Count)
                 {
                     index = index + 1;
                     ldata = (ListData)LB_MACRO.Items.GetItemAt(index);

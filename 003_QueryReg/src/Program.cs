@@ -27,9 +27,13 @@ namespace QueryReg
         {
             RegistryKey registry = Registry.CurrentUser;
             RegistryKey subKey = registry.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\PrecisionTouchPad\Status", true);
-            int value = (int)subKey.GetValue("Enabled", RegistryValueKind.DWord);
+            // Without a precision touchpad the status key is absent, and that counts as disabled.
+            if (subKey == null)
+                return 0;
+            int value = (int)subKey.GetValue("Enabled", 0);
 
-            // Any nonzero DWord counts as enabled and maps to exit code 1.
+            // Any nonzero DWord counts as enabled and maps to exit code 1; a missing value counts
+            // as 0.
             if (value == 0)
             {
                 subKey.Close();
@@ -47,8 +51,8 @@ namespace QueryReg
         public static int QueryCamera()
         {
             RegistryKey registry = Registry.CurrentUser;
-            RegistryKey subKey = registry.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\DeviceAccess\Global\{E5323777-F976-4f5b-9B55-B94699C46E44}", true);
-            string value = (string)subKey.GetValue("Value", RegistryValueKind.String);
+            RegistryKey subKey = registry.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\DeviceAccess\Global\{E5323777-F976-4f5b-9B55-B94699C46E44}");
+            string value = (string)subKey.GetValue("Value");
 
             // The comparison is exact and case-sensitive. Any other value, including null, is
             // treated as allowed and is switched to "Deny".
