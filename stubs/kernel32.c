@@ -1,4 +1,4 @@
-/* Stand-in for Windows' kernel32.dll on Linux: the three calls 001_QuanoNo's DllInvoke makes
+/* Stand-in for Windows' kernel32.dll on Linux: the three calls QuanoNo's DllInvoke makes
  * (LoadLibrary, GetProcAddress, FreeLibrary), done with dlopen, dlsym and dlclose.
  * Mono reaches it through the dllmap in kernel32.config. */
 #include <dlfcn.h>

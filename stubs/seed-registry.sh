@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Stand-in for Windows' own settings that 003_QueryReg reads: writes the camera access value
+# Stand-in for Windows' own settings that QueryReg reads: writes the camera access value
 # (Allow) and the precision touchpad's Enabled (1), their Windows defaults, into Mono's registry
 # under $HOME/.mono/registry, in the files Mono keeps for HKCU.
 set -eu

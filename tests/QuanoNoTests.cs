@@ -11,7 +11,7 @@ namespace Tests
     {
         static int Run(string programFiles, string args)
         {
-            return Programs.Run("--config stubs/kernel32.config 001_QuanoNo/bin/Release/net48/QuanoNo.exe", args, "ProgramFiles", programFiles);
+            return Programs.Run("--config stubs/kernel32.config QuanoNo/bin/Release/net48/QuanoNo.exe", args, "ProgramFiles", programFiles);
         }
 
         static string DriverCopy()

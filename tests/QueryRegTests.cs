@@ -6,7 +6,7 @@ namespace Tests
 {
     public class QueryRegTests
     {
-        const string Exe = "003_QueryReg/bin/Release/net48/QueryReg.exe";
+        const string Exe = "QueryReg/bin/Release/net48/QueryReg.exe";
         const string Base = ".mono/registry/CurrentUser/software/microsoft/windows/currentversion";
         const string Camera = Base + "/deviceaccess/global/{e5323777-f976-4f5b-9b55-b94699c46e44}/values.xml";
         const string Touchpad = Base + "/precisiontouchpad/status/values.xml";

@@ -1,7 +1,7 @@
 /* Stand-in for the touchpad driver's ETDApi.dll: a device, not the real driver. It exports
  * SetETDConfig_cstr (cdecl, one UTF-16 string) and keeps the touchpad's state (on or off) between
  * runs in the file "state" beside the library; the touchpad starts on. The return codes are
- * 001_QuanoNo's BrivelorApiReturnCode. */
+ * QuanoNo's BrivelorApiReturnCode. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <stdint.h>
