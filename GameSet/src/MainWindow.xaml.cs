@@ -180,7 +180,8 @@ namespace GameSet
         }
 
         /// <summary>
-        /// Checks the button with its Checked handler detached, as the -=/+= pairs of MW4 do.
+        /// Checks the button with its Checked handler detached, as the -=/+= pairs of
+        /// LoadAndCreateDataFromReg do.
         /// </summary>
         private static void CheckWithoutHandler(ToggleButton button, RoutedEventHandler handler)
         {
