@@ -10,6 +10,6 @@ namespace GameSet
         public const int LightEffCyclic = 2;
         public const int LightEffWave = 3;
         public const int LightEffMeteor = 5;
-        public const int LightWaveSpeedSpanking = 2;
+        public const int LightWaveSpeedDefault = 2;
     }
 }

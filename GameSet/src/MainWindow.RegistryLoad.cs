@@ -75,7 +75,7 @@ namespace GameSet {
                     RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightStyle, LightEffect.LightEffMeteor);
                     RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameKBLightStyle, LightEffect.LightEffStatic);
                     RegstryOP.SetNewRegStr(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameProfileName, "Default");
-                    RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightSpeed, LightEffect.LightWaveSpeedSpanking);
+                    RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightSpeed, LightEffect.LightWaveSpeedDefault);
 
                     index = 1;
                     bLight[0] = 0;
@@ -94,7 +94,7 @@ namespace GameSet {
                     RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightStyle, LightEffect.LightEffWave);
                     RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameKBLightStyle, LightEffect.LightEffCyclic);
                     RegstryOP.SetNewRegStr(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameProfileName, "Gaming");
-                    RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightSpeed, LightEffect.LightWaveSpeedSpanking);
+                    RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightSpeed, LightEffect.LightWaveSpeedDefault);
 
                     index = 2;
                     bLight[0] = 0;
@@ -113,7 +113,7 @@ namespace GameSet {
                     RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightStyle, LightEffect.LightEffWave);
                     RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameKBLightStyle, LightEffect.LightEffStatic);
                     RegstryOP.SetNewRegStr(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameProfileName, "Casual");
-                    RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightSpeed, LightEffect.LightWaveSpeedSpanking);
+                    RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightSpeed, LightEffect.LightWaveSpeedDefault);
 
                     index = 3;
                     bLight[0] = 0;
@@ -132,7 +132,7 @@ namespace GameSet {
                     RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightStyle, LightEffect.LightEffStatic);
                     RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameKBLightStyle, LightEffect.LightEffStatic);
                     RegstryOP.SetNewRegStr(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameProfileName, "Silent");
-                    RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightSpeed, LightEffect.LightWaveSpeedSpanking);
+                    RegstryOP.SetNewRegVal(MyUsualStr.MyGameSetLightTerm, index, MyUsualStr.keyValNameXLightSpeed, LightEffect.LightWaveSpeedDefault);
 
                     // Out of the box, profile 0 is active and the backlight value is 1.
                     RegstryOP.SetLightActivVal(0);
@@ -158,10 +158,10 @@ namespace GameSet {
                     string tmp_s = RegstryOP.ReadRegStr(MyUsualStr.MyGameSetLightTerm, int.Parse(str), MyUsualStr.keyValNameProfileName);
                     // The profile name is read from the subkey number that was parsed from the
                     // name, not from the counter i.
-                    LightProfileForCCBOX tt = new LightProfileForCCBOX();
-                    tt.str_NameOnCCBOX = tmp_s;
-                    tt.MyIndex = i;
-                    CB_LIGHT_PROFILE.Items.Add(tt);
+                    LightProfileForCCBOX profileItem = new LightProfileForCCBOX();
+                    profileItem.str_NameOnCCBOX = tmp_s;
+                    profileItem.MyIndex = i;
+                    CB_LIGHT_PROFILE.Items.Add(profileItem);
                     i++;
                 }
             }

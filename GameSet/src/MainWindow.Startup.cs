@@ -108,7 +108,7 @@ namespace GameSet
         /// </summary>
         bool b_bIsEditingDelayInsertion = true;                                     // 判斷是新增還是改變 F64
         
-        int m_iWaveSpeed = (int)LightEffect.LightWaveSpeedSpanking;
+        int m_iWaveSpeed = LightEffect.LightWaveSpeedDefault;
 
         private DispatcherTimer dispatcherTimer = new DispatcherTimer();	        // 光效預覽按鈕 Delay 之用 timer
         private DispatcherTimer random_timer = new DispatcherTimer();
@@ -408,7 +408,7 @@ namespace GameSet
                 if (args[1] == "-AUTO")
                 {
                     m_bAutoExec = true;
-                    m_bPhotkeyLaunch = true;
+                    m_bHotkeyLaunch = true;
                 }
             }
 

@@ -167,7 +167,7 @@ namespace GameSet
                 Show();
                 // The icon is rebuilt on every left click.
                 Refresh_NotifyIcon();
-                if (m_bPhotkeyLaunch)
+                if (m_bHotkeyLaunch)
                 {
                     if (m_bFirstLaunch == false)
                         m_bFirstLaunch = true;

@@ -43,10 +43,10 @@ namespace GameSet
             }
             else if (iMode == 2) //靜態兩色交錯發光
             {
-                // casual_class picks one of six fixed colour pairs. For any other value no colours
-                // are set, but STATIC2 mode is still applied with whatever colours the panel
-                // already had.
-                switch (casual_class)
+                // random_color_pair picks one of six fixed colour pairs. For any other value no
+                // colours are set, but STATIC2 mode is still applied with whatever colours the
+                // panel already had.
+                switch (random_color_pair)
                 {
                     case 0:
                         Static2_Light_Set("Kb", StringToBrush("#FFFFC5B7"), StringToBrush("#FFFFFF00"));

@@ -35,11 +35,11 @@ namespace GameSet
         //設定檔
         private PersistentSettings settings;
 
-        private int casual_class;
+        private int random_color_pair;
         private IntPtr windowHandle;
 
         public bool m_bAutoExec;            //判別是不是UI的STARTUP狀態在跑        
-        public bool m_bPhotkeyLaunch;       //判別是不是HOTKEY啟動         
+        public bool m_bHotkeyLaunch;       //判別是不是HOTKEY啟動         
         public bool m_bFirstLaunch;          //判斷是不是第一次開啟程式           
 
         public bool PowerOn = false;
@@ -73,10 +73,10 @@ namespace GameSet
         //全域變數記錄按下絕對DELAY那刻的INDEX == DELAY 秒數
         private int m_iDelay;
         //判斷mousedown發生在哪個button
-        private bool m_iM1_IsPress;
-        private bool m_iM2_IsPress;
-        private bool m_iM3_IsPress;
-        private bool m_iM4_IsPress;
+        private bool m_bM1_IsPress;
+        private bool m_bM2_IsPress;
+        private bool m_bM3_IsPress;
+        private bool m_bM4_IsPress;
 
         private int m_iColorChooseBtnNum;
         //判斷現在選的燈效
@@ -414,7 +414,7 @@ namespace GameSet
 
         private void random_timer_Tick(object sender, EventArgs e)
         {
-            casual_class = random.Next(6);
+            random_color_pair = random.Next(6);
             ColorMyKeyboard(random.Next(4));
         }
 
