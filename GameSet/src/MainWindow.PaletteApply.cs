@@ -44,11 +44,10 @@ namespace GameSet
                     // slots 2 to 4 skip it.
                     if (TI_TAB_LIGHT_ARROW_LIGHT.IsSelected)
                     {
-                        SolidColorBrush brushArrowLight = (SolidColorBrush)BORDER_COLOR_CHOOSE1.Background;
                         // The arrow light preview grid uses the same brush instance as slot 1. The
                         // stored bytes come from its R, G and B components. Alpha is not stored.
-                        GRID_ARROWLIGHT_MAKER.Background = brushArrowLight;
-                        nowLP.SetArrowlight(brushArrowLight.Color.R, brushArrowLight.Color.G, brushArrowLight.Color.B);
+                        GRID_ARROWLIGHT_MAKER.Background = myBrush1;
+                        nowLP.SetArrowlight(myBrush1.Color.R, myBrush1.Color.G, myBrush1.Color.B);
                         // The color is written under the active profile index m_iLightActive. Each
                         // profile keeps its own arrow light color. Nothing is sent through WMI
                         // here.
@@ -218,10 +217,9 @@ namespace GameSet
                     // arrow light tab the slot border is recolored, but nothing is stored or sent.
                     if (TI_TAB_LIGHT_DALVIVO_LIGHT.IsSelected)
                     {
-                        SolidColorBrush brush02 = (SolidColorBrush)BORDER_COLOR_CHOOSE2.Background;
                         // Slot 2's color is saved to its own record whatever the style, even when
                         // the style uses only slot 1.
-                        nowLP.SetXtrikelight02(brush02.Color.R, brush02.Color.G, brush02.Color.B);
+                        nowLP.SetXtrikelight02(myBrush2.Color.R, myBrush2.Color.G, myBrush2.Color.B);
                         RegstryOP.SetNewRegBin(MyUsualStr.MyGameSetLightTerm, m_iLightActive, MyUsualStr.keyValNameXLight02, nowLP.bArray_xtrikelight02);
                         // Static (0) and breath (1) use only slot 1. A change to slot 2 must not
                         // resend or redraw them, so these branches are empty.
@@ -251,11 +249,10 @@ namespace GameSet
                     }
                     else if (TI_TAB_LIGHT_KEYBOARD.IsSelected)
                     {
-                        SolidColorBrush brush02 = (SolidColorBrush)BORDER_COLOR_CHOOSE2.Background;
                         // The keyboard slot 2 record is saved before the style check, so it is
                         // kept even for styles that ignore it, such as breath (1). Breath has no
                         // branch here.
-                        nowLP.SetKeyboard02(brush02.Color.R, brush02.Color.G, brush02.Color.B);
+                        nowLP.SetKeyboard02(myBrush2.Color.R, myBrush2.Color.G, myBrush2.Color.B);
                         RegstryOP.SetNewRegBin(MyUsualStr.MyGameSetLightTerm, m_iLightActive, MyUsualStr.keyValNameKBLight02, nowLP.bArray_keyboard02);
                         if (nowLP.ui_keyboardStyle == 0)
                         {
@@ -307,8 +304,7 @@ namespace GameSet
                     myBrush4 = (SolidColorBrush)BORDER_COLOR_CHOOSE4.Background;
                     if (TI_TAB_LIGHT_DALVIVO_LIGHT.IsSelected)
                     {
-                        SolidColorBrush brush03 = (SolidColorBrush)BORDER_COLOR_CHOOSE3.Background;
-                        nowLP.SetXtrikelight03(brush03.Color.R, brush03.Color.G, brush03.Color.B);
+                        nowLP.SetXtrikelight03(myBrush3.Color.R, myBrush3.Color.G, myBrush3.Color.B);
                         RegstryOP.SetNewRegBin(MyUsualStr.MyGameSetLightTerm, m_iLightActive, MyUsualStr.keyValNameXLight03, nowLP.bArray_xtrikelight03);
                         if (nowLP.ui_xtrikelightStyle == 0) { }
                         else if (nowLP.ui_xtrikelightStyle == 1) { }
@@ -336,8 +332,7 @@ namespace GameSet
                     }
                     else if (TI_TAB_LIGHT_KEYBOARD.IsSelected)
                     {
-                        SolidColorBrush brush03 = (SolidColorBrush)BORDER_COLOR_CHOOSE3.Background;
-                        nowLP.SetKeyboard03(brush03.Color.R, brush03.Color.G, brush03.Color.B);
+                        nowLP.SetKeyboard03(myBrush3.Color.R, myBrush3.Color.G, myBrush3.Color.B);
                         RegstryOP.SetNewRegBin(MyUsualStr.MyGameSetLightTerm, m_iLightActive, MyUsualStr.keyValNameKBLight03, nowLP.bArray_keyboard03);
                         if (nowLP.ui_keyboardStyle == 0)
                         {
@@ -386,8 +381,7 @@ namespace GameSet
                     myBrush4 = (SolidColorBrush)BORDER_COLOR_CHOOSE4.Background;
                     if (TI_TAB_LIGHT_DALVIVO_LIGHT.IsSelected)
                     {
-                        SolidColorBrush brush04 = (SolidColorBrush)BORDER_COLOR_CHOOSE4.Background;
-                        nowLP.SetXtrikelight04(brush04.Color.R, brush04.Color.G, brush04.Color.B);
+                        nowLP.SetXtrikelight04(myBrush4.Color.R, myBrush4.Color.G, myBrush4.Color.B);
                         RegstryOP.SetNewRegBin(MyUsualStr.MyGameSetLightTerm, m_iLightActive, MyUsualStr.keyValNameXLight04, nowLP.bArray_xtrikelight04);
                         if (nowLP.ui_xtrikelightStyle == 0) { }
                         else if (nowLP.ui_xtrikelightStyle == 1) { }
@@ -424,8 +418,7 @@ namespace GameSet
                     {
                         // The keyboard slot 4 record is saved before the style check, the same as
                         // slots 2 and 3.
-                        SolidColorBrush brush04 = (SolidColorBrush)BORDER_COLOR_CHOOSE4.Background;
-                        nowLP.SetKeyboard04(brush04.Color.R, brush04.Color.G, brush04.Color.B);
+                        nowLP.SetKeyboard04(myBrush4.Color.R, myBrush4.Color.G, myBrush4.Color.B);
                         RegstryOP.SetNewRegBin(MyUsualStr.MyGameSetLightTerm, m_iLightActive, MyUsualStr.keyValNameKBLight04, nowLP.bArray_keyboard04);
                         if (nowLP.ui_keyboardStyle == 0)
                         {

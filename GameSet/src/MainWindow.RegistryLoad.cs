@@ -238,7 +238,7 @@ namespace GameSet {
 
             // This is set only after the combo items are added and the active profile is loaded,
             // so the index points at an existing entry.
-            CB_LIGHT_PROFILE.SelectedIndex = (int)m_iLightActive;
+            CB_LIGHT_PROFILE.SelectedIndex = m_iLightActive;
             //讀出HOTKEY
             int main = RegstryOP.ReadItemNumFromGameSetKey(MyUsualStr.MyGameSetM1Term, MyUsualStr.KeyValNameMXMain);
             int sub = RegstryOP.ReadItemNumFromGameSetKey(MyUsualStr.MyGameSetM1Term, MyUsualStr.KeyValNameMXSub);

@@ -467,40 +467,34 @@ namespace GameSet
 
             switch (iNowPowerPlan)
             {
-                case 0: RB_BAL.IsChecked = true;
+                case (int)PMPIndex.BALANCE: RB_BAL.IsChecked = true;
                     break;
-                case 1: RB_SAV.IsChecked = true;
+                case (int)PMPIndex.SAVING: RB_SAV.IsChecked = true;
                     break;
-                case 2: RB_PER.IsChecked = true;
+                case (int)PMPIndex.PERFORMANCE: RB_PER.IsChecked = true;
                     break;
-                case 3: RB_SUP.IsChecked = true;
+                case (int)PMPIndex.SUPER: RB_SUP.IsChecked = true;
                     break;
             }
 
             // Monitoring starts only after the initial radio button has been set from the current
             // plan.
-            Thread tmpThread = new Thread(DetectPowerPlan);
-            tmpThread.Start();
+            new Thread(DetectPowerPlan).Start();
 
             POPUP_TAB_LIGHT.CustomPopupPlacementCallback = placePopup;
 
             // The order of the items added here is the index order of the hotkey function list:
             // default, power, macro, light, turn-off.
-            Object c = Application.Current.FindResource("String65_hotkeydefault");	// 系統 hot key 預設 1~7
-
-            String strSystemDefault = (String)c;
+            String strSystemDefault = (String)Application.Current.FindResource("String65_hotkeydefault");	// 系統 hot key 預設 1~7
             CB_POPUP_HOTKEY_LISTALL.Items.Add(strSystemDefault);
 
-            c = Application.Current.FindResource("String66_hotkeypower");
-            String strSystemPerformance = (String)c;
+            String strSystemPerformance = (String)Application.Current.FindResource("String66_hotkeypower");
             CB_POPUP_HOTKEY_LISTALL.Items.Add(strSystemPerformance);
 
-            c = Application.Current.FindResource("String67_hotkeymacro");
-            String strMacroReplay = (String)c;
+            String strMacroReplay = (String)Application.Current.FindResource("String67_hotkeymacro");
             CB_POPUP_HOTKEY_LISTALL.Items.Add(strMacroReplay);
 
-            c = Application.Current.FindResource("String68_hotkeylight");
-            String strLightMotion = (String)c;
+            String strLightMotion = (String)Application.Current.FindResource("String68_hotkeylight");
             CB_POPUP_HOTKEY_LISTALL.Items.Add(strLightMotion);
 
             // This uses the raw bXLight value, even when all four parts read 0 and NonKeyboard was
@@ -511,8 +505,7 @@ namespace GameSet
                 CB_POPUP_HOTKEY_LISTALL.Items.Remove(strLightMotion);           // 不支援 xlight
             }
 
-            c = Application.Current.FindResource("String69_hotkeyturnoff");
-            String strLightTurnoffEffect = (String)c;
+            String strLightTurnoffEffect = (String)Application.Current.FindResource("String69_hotkeyturnoff");
             CB_POPUP_HOTKEY_LISTALL.Items.Add(strLightTurnoffEffect);
 
             // The second-level list stays hidden until a function that needs it is chosen.

@@ -431,22 +431,22 @@ namespace GameSet
 
         private void RB_BAL_Checked(object sender, RoutedEventArgs e)
         {
-            PowerPlanChoose((int)(PMPIndex.BALANCE));
+            PowerPlanChoose((int)PMPIndex.BALANCE);
         }
 
         private void RB_SAV_Checked(object sender, RoutedEventArgs e)
         {
-            PowerPlanChoose((int)(PMPIndex.SAVING));
+            PowerPlanChoose((int)PMPIndex.SAVING);
         }
 
         private void RB_PER_Checked(object sender, RoutedEventArgs e)
         {
-            PowerPlanChoose((int)(PMPIndex.PERFORMANCE));
+            PowerPlanChoose((int)PMPIndex.PERFORMANCE);
         }
 
         private void RB_SUP_Checked(object sender, RoutedEventArgs e)
         {
-            PowerPlanChoose((int)(PMPIndex.SUPER));
+            PowerPlanChoose((int)PMPIndex.SUPER);
         }
 
         private void RB_FIXEDDELAY_Checked(object sender, RoutedEventArgs e)

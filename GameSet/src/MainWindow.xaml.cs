@@ -166,13 +166,13 @@ namespace GameSet
                 {
                     switch (plan)
                     {
-                        case 0: CheckWithoutHandler(RB_BAL, RB_BAL_Checked);
+                        case (int)PMPIndex.BALANCE: CheckWithoutHandler(RB_BAL, RB_BAL_Checked);
                             break;
-                        case 1: CheckWithoutHandler(RB_SAV, RB_SAV_Checked);
+                        case (int)PMPIndex.SAVING: CheckWithoutHandler(RB_SAV, RB_SAV_Checked);
                             break;
-                        case 2: CheckWithoutHandler(RB_PER, RB_PER_Checked);
+                        case (int)PMPIndex.PERFORMANCE: CheckWithoutHandler(RB_PER, RB_PER_Checked);
                             break;
-                        case 3: CheckWithoutHandler(RB_SUP, RB_SUP_Checked);
+                        case (int)PMPIndex.SUPER: CheckWithoutHandler(RB_SUP, RB_SUP_Checked);
                             break;
                     }
                 });

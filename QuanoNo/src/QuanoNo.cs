@@ -45,10 +45,6 @@ namespace QuanoNo
                 {
                     function =  Marshal.GetDelegateForFunctionPointer(intptrAddress, type);
                 }
-                else
-                {
-                    var error = Marshal.GetLastWin32Error();
-                }
             }
 
             return (function);
